@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class CarControllerScript : MonoBehaviour
+{
+    public GameObject[] cars;
+
+
+    // Use this for initialization
+    void Start()
+    {
+
+        for (int i = 0; i < cars.Length; i++)
+        {
+            // "EnableCar" holds the index of the car to show. A missing key reads 0, so the first
+            // car is the default.
+            if (PlayerPrefs.GetInt("EnableCar") == i)
+            {
+                cars[i].SetActive(true);
+            }
+            else
+            {
+                cars[i].SetActive(false);
+            }
+
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+}
