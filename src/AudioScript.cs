@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The gameplay audio. Pause and game over disable it through GUIManagerScript.AS.
+/// </summary>
+public class AudioScript : MonoBehaviour
+{
+}
