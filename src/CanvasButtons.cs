@@ -377,8 +377,7 @@ public class CanvasButtons : MonoBehaviour
         ClickSound.Play();
 		// A car is recorded in "EnableCar" and the map list opens only when that car is owned
 		// ("Car<n>" == 1). If the car is locked, pressing play does nothing, and the unlock button
-		// from Update stays visible. Page 4 has no case, so car 4 can never be chosen from here
-		// even after unlocking.
+		// from Update stays visible.
 		switch (scrollViewCars.GetComponent<ScrollSnap>().CurrentPage())
         {
             case 0:
@@ -428,6 +427,18 @@ public class CanvasButtons : MonoBehaviour
                     simpleBg.enabled = true;
                 }
                 break;
+            case 4:
+                if (PlayerPrefs.GetInt("Car4") == 1)
+                {
+                    PlayerPrefs.SetInt("EnableCar", 4);
+                    scrollViewMaps.gameObject.SetActive(true);
+                    scrollViewCars.gameObject.SetActive(false);
+                    pannelButton.gameObject.SetActive(false);
+                    ShowRoom.gameObject.SetActive(false);
+                    ShowRoomCamera.gameObject.SetActive(false);
+                    simpleBg.enabled = true;
+                }
+                break;
 
 
         }
@@ -440,14 +451,13 @@ public class CanvasButtons : MonoBehaviour
         if (PlayerPrefs.GetInt("TotalCoins") >= 50000 && PlayerPrefs.GetInt("ExperirnceLevel") >= 7)
         {
 
-            // The canvas refresh runs before coins are taken and the unlock flag is set, so
-            // whatever it reads from PlayerPrefs is the state before the purchase.
-            pannel.GetComponent<CanvasScript>().updateCanvas();
-
             // Reads and writes are separate PlayerPrefs calls; the balance never goes negative
             // because the check above needs at least the price.
             PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 50000);
             PlayerPrefs.SetInt("UnlockScene2", 1);
+
+            // The canvas refresh runs after the purchase is recorded, so the card shows it.
+            pannel.GetComponent<CanvasScript>().updateCanvas();
         }
 
 
@@ -458,10 +468,10 @@ public class CanvasButtons : MonoBehaviour
         if (PlayerPrefs.GetInt("TotalCoins") >= 100000 && PlayerPrefs.GetInt("ExperirnceLevel") >= 15)
         {
 
-            pannel.GetComponent<CanvasScript>().updateCanvas();
-
             PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 100000);
             PlayerPrefs.SetInt("UnlockScene3", 1);
+
+            pannel.GetComponent<CanvasScript>().updateCanvas();
         }
 
 
@@ -471,10 +481,10 @@ public class CanvasButtons : MonoBehaviour
         if (PlayerPrefs.GetInt("TotalCoins") >= 150000 && PlayerPrefs.GetInt("ExperirnceLevel") >= 23)
         {
 
-            pannel.GetComponent<CanvasScript>().updateCanvas();
-
             PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 150000);
             PlayerPrefs.SetInt("UnlockScene4", 1);
+
+            pannel.GetComponent<CanvasScript>().updateCanvas();
         }
 
 

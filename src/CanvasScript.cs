@@ -107,7 +107,7 @@ public class CanvasScript : MonoBehaviour {
 				} else {
 					transform.GetChild (i).transform.GetChild (2).gameObject.SetActive (true);
 				}
-				if (PlayerPrefs.GetInt ("UnlockScene2") == 0) {
+				if (PlayerPrefs.GetInt ("UnlockScene2") == 1) {
 					transform.GetChild (i).transform.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("2_unlocked");
 					transform.GetChild (i).transform.GetChild (0).gameObject.SetActive (false);
 					transform.GetChild (i).transform.GetChild (1).gameObject.SetActive (true);
@@ -125,7 +125,7 @@ public class CanvasScript : MonoBehaviour {
 				} else {
 					transform.GetChild (i).transform.GetChild (2).gameObject.SetActive (true);
 				}
-				if (PlayerPrefs.GetInt ("UnlockScene3") == 0) {
+				if (PlayerPrefs.GetInt ("UnlockScene3") == 1) {
 					
 					transform.GetChild (i).transform.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("3_unlocked");
 					transform.GetChild (i).transform.GetChild (0).gameObject.SetActive (false);

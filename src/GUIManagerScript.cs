@@ -81,6 +81,10 @@ public class GUIManagerScript : MonoBehaviour
         flag = true;
         goalAchived = false;
         onetime = true;
+        showUI = false;
+        gamemanager.gamepaused = false;
+        powerUpsTrigger.coinsInc = 0;
+        powerUpsTrigger.magnet = false;
         AS.enabled = true;
         AdsManager.Instance.showBanner();
         AdsManager.Instance.hideBanner1();

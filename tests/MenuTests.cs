@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class MenuTests : GameTest
@@ -24,5 +25,41 @@ public class MenuTests : GameTest
         menu = Menu();
         Assert.Equal("Sound_on", menu.soundBtn.normal.background.name);
         Assert.Equal(1, AudioListener.volume);
+    }
+
+    static string Card(int i)
+    {
+        return Host.menu.pannel.GetChild(i).GetComponent<Image>().sprite.name;
+    }
+
+    [Fact]
+    public void NewPlayersMapCardsAreLockedAndABoughtMapShowsUnlockedAtOnce()
+    {
+        CanvasButtons menu = Menu();
+        menu.ShowRoomNext();
+        Host.Frame();
+        Assert.Equal(new[] { "2_locked", "3_locked", "4_locked" }, new[] { Card(1), Card(2), Card(3) });
+
+        PlayerPrefs.SetInt("TotalCoins", 50000);
+        PlayerPrefs.SetInt("ExperirnceLevel", 7);
+        menu.Unlock2();
+        Assert.Equal("2_unlocked", Card(1));
+        Assert.Equal(0, PlayerPrefs.GetInt("TotalCoins"));
+    }
+
+    [Fact]
+    public void CarFourCanBeChosenOnceBought()
+    {
+        PlayerPrefs.SetInt("TotalDaimonds", 180);
+        CanvasButtons menu = Menu();
+        menu.UnclockCar4Daimond();
+        menu.scrollViewCars.gameObject.SetActive(true);
+        Host.carPages.horizontalNormalizedPosition = 1;
+
+        menu.PlayCar();
+
+        Assert.Equal(4, PlayerPrefs.GetInt("EnableCar"));
+        Assert.True(menu.scrollViewMaps.gameObject.activeSelf);
+        Assert.False(menu.scrollViewCars.gameObject.activeSelf);
     }
 }
