@@ -39,7 +39,7 @@ static class Program
         Host.Frame(Host.Resume);
         Host.Frame();
         Show("Resume", "paused " + gamemanager.gamepaused + ", time scale " + Time.timeScale + ", audio " + Host.hud.AS.enabled);
-        Host.hud.GameOver();
+        GUIManagerScript.Instance.GameOver();
         Host.Frame();
         Show("Game over", "screen shows" + GUI.drawn.OfType<string>().Single() + " coins, total coins " + PlayerPrefs.GetInt("TotalCoins"));
         Host.Frame(Host.OverHome);
