@@ -128,7 +128,7 @@ public static class Host
         Send("Start", started);
     }
 
-    public static void Send(string message, HashSet<GameObject> once = null)
+    static void Send(string message, HashSet<GameObject> once = null)
     {
         foreach (GameObject o in SceneManager.objects.ToArray())
             if (o.activeInHierarchy && (once == null || once.Add(o))) o.SendMessage(message);
