@@ -16,6 +16,11 @@ public class MenuTests : GameTest
         return Host.menu.pannel.GetChild(i);
     }
 
+    static string CardSprite(int i)
+    {
+        return Card(i).GetComponent<Image>().sprite.name;
+    }
+
     [Fact]
     public void MenuOpensWithPanelsHiddenBannersShownAndSoundFromPrefs()
     {
@@ -45,14 +50,14 @@ public class MenuTests : GameTest
         CanvasButtons menu = Menu();
         menu.ShowRoomNext();
         Host.Frame();
-        Assert.Equal(new[] { "2_locked", "3_locked", "4_locked" }, new[] { 1, 2, 3 }.Select(i => Card(i).GetComponent<Image>().sprite.name));
+        Assert.Equal(new[] { "2_locked", "3_locked", "4_locked" }, new[] { 1, 2, 3 }.Select(CardSprite));
         Assert.All(new[] { 1, 2, 3 }, i => Assert.True(Shown(Card(i).GetChild(2))));
 
         PlayerPrefs.SetInt("ExperirnceLevel", 15);
         PlayerPrefs.SetInt("UnlockScene3", 1);
         Host.cards.updateCanvas();
         Assert.Equal(new[] { false, false, true }, new[] { 1, 2, 3 }.Select(i => Shown(Card(i).GetChild(2))));
-        Assert.Equal(new[] { "2_locked", "3_unlocked", "4_locked" }, new[] { 1, 2, 3 }.Select(i => Card(i).GetComponent<Image>().sprite.name));
+        Assert.Equal(new[] { "2_locked", "3_unlocked", "4_locked" }, new[] { 1, 2, 3 }.Select(CardSprite));
     }
 
     [Fact]
@@ -286,11 +291,11 @@ public class MenuTests : GameTest
     {
         CanvasButtons menu = Menu();
         AssertPurchase(menu.Unlock2, "TotalCoins", 50000, 7, "UnlockScene2");
-        Assert.Equal("2_unlocked", Card(1).GetComponent<Image>().sprite.name);
+        Assert.Equal("2_unlocked", CardSprite(1));
         AssertPurchase(menu.Unlock3, "TotalCoins", 100000, 15, "UnlockScene3");
-        Assert.Equal("3_unlocked", Card(2).GetComponent<Image>().sprite.name);
+        Assert.Equal("3_unlocked", CardSprite(2));
         AssertPurchase(menu.Unlock4, "TotalCoins", 150000, 23, "UnlockScene4");
-        Assert.Equal("4_unlocked", Card(3).GetComponent<Image>().sprite.name);
+        Assert.Equal("4_unlocked", CardSprite(3));
     }
 
     [Fact]
