@@ -60,7 +60,7 @@ public class GUIManagerScript : MonoBehaviour
     public int playaudio;
     public AudioScript AS;
 
-    private bool flag = true;
+    private bool bankCoins = true;
 
     /// <summary>
     /// Set in Awake so that other scripts reaching Instance in their own Start find it. The last
@@ -78,7 +78,7 @@ public class GUIManagerScript : MonoBehaviour
     {
         print("gamePlay and hide banners");
         HealthBar.Health = 100;
-        flag = true;
+        bankCoins = true;
         goalAchived = false;
         onetime = true;
         showUI = false;
@@ -225,12 +225,12 @@ public class GUIManagerScript : MonoBehaviour
 
         if (showUI)
         {
-            // flag keeps the coins from being added to TotalCoins more than once, and keeps the
+            // bankCoins keeps the coins from being added to TotalCoins more than once, and keeps the
             // ads from being requested more than once. Without it, the repeated OnGUI calls would
             // bank the run's coins many times.
-            if (flag)
+            if (bankCoins)
             {
-                flag = false;
+                bankCoins = false;
                 PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + powerUpsTrigger.coinsInc);
                 print("game is over");
                 AudioListener.volume = 0f;
