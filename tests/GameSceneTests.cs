@@ -13,7 +13,7 @@ public class GameSceneTests : GameTest
     }
 
     [Fact]
-    public void CoinsTurnArePickedUpAndPulledByTheMagnet()
+    public void CoinsTurnAndArePickedUpAndPulledByTheMagnet()
     {
         Game();
         Host.Frame();
